@@ -13,7 +13,7 @@ namespace Tools.run
         public static string version = "V7.25";
         public static void CheckVersion()
         {
-            string Thispage = "https://raw.githubusercontent.com/NORMEREN/GTA-5-Tools/main/UpdateLog.txt";
+            string Thispage = Tools.Properties.Settings.Default.updatelog;
 
             using (System.Net.WebClient wc = new System.Net.WebClient())
             {
