@@ -22,6 +22,7 @@ namespace Tools.run
                     DllImport.NtSuspendProcess(process.Handle);
 
                 }
+                process.Dispose();
             }
 
 
@@ -62,6 +63,7 @@ namespace Tools.run
                     DllImport.NtResumeProcess(process.Handle);
 
                 }
+                process.Dispose();
             }
 
 
