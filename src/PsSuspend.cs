@@ -18,7 +18,6 @@ namespace Tools.run
             {
                 if (process.ProcessName == processname)
                 {
-                    var proc = process.ProcessName;
                     DllImport.NtSuspendProcess(process.Handle);
 
                 }
@@ -59,7 +58,6 @@ namespace Tools.run
             {
                 if (process.ProcessName == processname)
                 {
-                    var proc = process.ProcessName;
                     DllImport.NtResumeProcess(process.Handle);
 
                 }
