@@ -1,4 +1,3 @@
-using Microsoft;
 using System.Diagnostics;
 using System.Threading;
 using Tools.Injection;
